@@ -10,7 +10,7 @@ namespace PELDEBEX.ServerCluster.Phone
     {
         /// <summary>
         /// The three enum-backed values are kept as strings in private fields because only these
-        /// fields carry the Field mapping; the typed properties above them are not mapped.
+        /// fields carry the Field mapping; the typed properties below them are not mapped.
         /// </summary>
         [Field("CVCallState")]
         string m_callState;

@@ -66,12 +66,12 @@ namespace PELDEBEX.ServerCluster.Phone
         /// </summary>
         public class PhoneIndexItems
         {
+            public const string CommentPath = "CVcommentPath";
+            public const string CommentDepotId = "CVcommentDepotId";
             /// <summary>
             /// PhoneIndexItems.CommentId holds the same storage name as Phone.CommentId, so both
             /// refer to one field name.
             /// </summary>
-            public const string CommentPath = "CVcommentPath";
-            public const string CommentDepotId = "CVcommentDepotId";
             public const string CommentId = "CVcommentId";
         }
     }

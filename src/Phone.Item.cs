@@ -579,7 +579,7 @@ namespace PELDEBEX.ServerCluster.Phone
     public class PhoneLong : CloneableItem<PhoneLong>
     {
         /// <summary>
-        /// A separate direction held on the wrapper; nothing shown ties it to Phone.Direction.
+        /// A separate direction held on the wrapper; nothing ties it to Phone.Direction.
         /// </summary>
         private ItemDirection m_direction;
         private FileUploadArgs m_fileUploadArgs;
